@@ -7,7 +7,7 @@ namespace TalleLix.Common
   /// <summary>
   /// 共用定数、共用静的メンバ
   /// </summary>
-  internal class ComDef
+  internal static class ComDef
   {
     private const string _fileExt = ".config";
 
@@ -85,14 +85,14 @@ namespace TalleLix.Common
       return (MessageBox.Show(msg, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes);
     }
 
-    internal static bool IsBw(byte value, byte min, byte max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(ushort value, ushort min, ushort max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(uint value, uint min, uint max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(ulong value, ulong min, ulong max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(sbyte value, sbyte min, sbyte max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(short value, short min, short max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(int value, int min, int max) { return ((value >= min) && (value <= max)); }
-    internal static bool IsBw(long value, long min, long max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this byte value, byte min, byte max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this ushort value, ushort min, ushort max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this uint value, uint min, uint max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this ulong value, ulong min, ulong max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this sbyte value, sbyte min, sbyte max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this short value, short min, short max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this int value, int min, int max) { return ((value >= min) && (value <= max)); }
+    internal static bool IsBw(this long value, long min, long max) { return ((value >= min) && (value <= max)); }
 
     /// <summary>
     /// すでに計算されている配列の分のみ計算する関数
@@ -151,5 +151,19 @@ namespace TalleLix.Common
 
     internal static ushort bcd_to_bin(byte ch) { return (ushort)(((ch / (ushort)0x10) * 10) + ((ch % (ushort)0x10))); }
     internal static ushort conv_wle(byte[] datas, ushort pos) { return (ushort)((datas[pos + 1] * 0x100) + datas[pos]); }
+  }
+
+  /// <summary>
+  /// ASCII数字
+  /// </summary>
+  internal enum ASC : byte
+  {
+    ZERO = 0x30,
+    ONE = 0x31,
+    TWO = 0x32,
+    THREE = 0x33,
+    FOUR = 0x34,
+    FIVE = 0x35,
+    SIX = 0x36,
   }
 }

@@ -328,6 +328,9 @@ namespace TalleLix.DeviceControls
         {
             _cts = false;
             _protocol = new V31CommProtocol();
+            BaudRate = _defBaudRate;
+            Parity = _defParity;
+            StopBits = _defStopBits;
             _protocol.ChangeLine += (sender, e) =>
             {
                 // 状態変化時のみ別スレッドから呼び出す

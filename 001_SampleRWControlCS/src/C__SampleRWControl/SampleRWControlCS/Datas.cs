@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using System.Windows.Forms;
-using TalleLix.DeviceControls.V31Control;
+using TalleLix.DeviceControls;
 using System.IO;
 
 namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
