@@ -27,7 +27,6 @@ namespace TalleLix.DeviceControls
         #region フィールド
 
         private readonly object _sync = new object();
-        private BackgroundWorker _worker;
         private bool _isOpen;
         private bool _isRunning;
         private bool _isBusy;
@@ -53,9 +52,9 @@ namespace TalleLix.DeviceControls
                 }
                 _isRunning = true;
                 _error = null;
-                _worker = new BackgroundWorker();
-                _worker.DoWork += OnDoWork;
-                _worker.RunWorkerAsync();
+                BackgroundWorker worker = new BackgroundWorker();
+                worker.DoWork += OnDoWork;
+                worker.RunWorkerAsync();
                 while (_isRunning && !_isOpen) {
                     Monitor.Wait(_sync);
                 }
