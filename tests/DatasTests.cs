@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using TalleLix.Demonstrate.SampleRWControlCS.Datas;
 using TalleLix.DeviceControls;
@@ -46,12 +47,22 @@ namespace TalleLix.Tests
             AppData saved = Changed();
             Assert.All(Texts(new AppData()).Zip(Texts(saved), (a, b) => a != b), Assert.True);
 
-            Assert.True(saved.Save());
-            var loaded = new AppData();
-            Assert.True(loaded.Load());
+            // 利用者の設定ファイルを試験の後で元に戻す
+            string file = (string)typeof(AppData).GetField("_configFile", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            byte[] before = File.Exists(file) ? File.ReadAllBytes(file) : null;
+            try
+            {
+                Assert.True(saved.Save());
+                var loaded = new AppData();
+                Assert.True(loaded.Load());
 
-            Assert.Equal(Texts(saved), Texts(loaded));
-            Assert.Equal(saved, loaded);
+                Assert.Equal(Texts(saved), Texts(loaded));
+                Assert.Equal(saved, loaded);
+            }
+            finally
+            {
+                if (before != null) File.WriteAllBytes(file, before); else File.Delete(file);
+            }
         }
 
         [Fact]
