@@ -126,6 +126,25 @@ namespace TalleLix.Tests
             Assert.Throws<IOException>(() => control.Open());
             Assert.False(control.IsOpen);
         }
+
+        [Fact]
+        public void TwoDigitPortIsListedAndOpens()
+        {
+            // COM10以上はWindowsでも\\.\を付けた名前でしか開けない
+            string ports = Environment.GetEnvironmentVariable("V31_STUB_PORTS");
+            Environment.SetEnvironmentVariable("V31_STUB_PORTS", "COM1 COM10");
+            try {
+                Assert.Contains("COM10", V31SerialControl.GetPortNames());
+
+                var control = new V31SerialControl();
+                control.PortName = "COM10";
+                control.Open();
+                Assert.True(control.IsOpen);
+                control.Close();
+            } finally {
+                Environment.SetEnvironmentVariable("V31_STUB_PORTS", ports);
+            }
+        }
     }
 
     /// <summary>

@@ -3,8 +3,12 @@
  * COMM.cs and Win32API.cs import, for running the library where there is no
  * Windows. Not Windows: the serial ports named COM1 (or the names in the
  * environment variable V31_STUB_PORTS) and \\.\V31USB all reach one
- * simulated V31 device (v31device.c). Calls finish at once.
+ * simulated V31 device (v31device.c). As on Windows, a port opens by its
+ * plain name only up to COM9, and by \\.\ and its name always. Calls
+ * finish at once. The last error is left in errno, where mono's
+ * SetLastError marshaling reads it.
  */
+#include <errno.h>
 #include <pthread.h>
 #include <stdlib.h>
 #include <string.h>
@@ -22,7 +26,8 @@ typedef unsigned int DWORD;
 #define MS_DSR_ON 0x0020
 #define MAX_HANDLES 8
 #define HANDLE_BASE 0x100
-#define USB_NAME "\\\\.\\V31USB"
+#define DEVICE_PREFIX "\\\\.\\"
+#define USB_NAME DEVICE_PREFIX "V31USB"
 
 /* as COMM.DCB, COMM.COMMTIMEOUTS and COMM.COMSTAT lay them out */
 typedef struct {
@@ -56,11 +61,10 @@ typedef struct {
 
 static pthread_mutex_t lock = PTHREAD_MUTEX_INITIALIZER;
 static port ports[MAX_HANDLES];
-static __thread DWORD last_error;
 
 static BOOL fail(DWORD error)
 {
-    last_error = error;
+    errno = (int)error;
     return 0;
 }
 
@@ -74,7 +78,10 @@ static port *find(void *h)
 static int is_serial_name(const char *name)
 {
     const char *list = getenv("V31_STUB_PORTS");
-    size_t n = strlen(name);
+    size_t n;
+    if (strncmp(name, DEVICE_PREFIX, strlen(DEVICE_PREFIX)) == 0) name += strlen(DEVICE_PREFIX);
+    else if (strlen(name) > strlen("COM9")) return 0;
+    n = strlen(name);
     if (list == NULL) return strcmp(name, "COM1") == 0;
     while (*list) {
         size_t len = strcspn(list, " ");
@@ -128,11 +135,6 @@ BOOL CloseHandle(void *h)
     else p->used = 0;
     pthread_mutex_unlock(&lock);
     return ok;
-}
-
-DWORD GetLastError(void)
-{
-    return last_error;
 }
 
 /* a whole request frame from the host: checked, then handed to the device */

@@ -26,6 +26,11 @@ namespace TalleLix.Common
     /// </summary>
     private const string _defPortHeader = "COM";
 
+    /// <summary>
+    /// デバイス名の接頭辞(COM10以上のポートはこれを付けないと開けない)
+    /// </summary>
+    private const string _defDevicePrefix = @"\\.\";
+
 
     #endregion
 
@@ -161,7 +166,7 @@ namespace TalleLix.Common
     /// <returns>ポートハンドル</returns>
     private static IntPtr CreateFile(ushort portNo)
     {
-      return Win32API.CreateFile(string.Format("{0}{1}", _defPortHeader, portNo),
+      return Win32API.CreateFile(string.Format("{0}{1}{2}", _defDevicePrefix, _defPortHeader, portNo),
           Win32API.GENERIC.READ | Win32API.GENERIC.WRITE,
           0,
           0,
@@ -357,7 +362,7 @@ namespace TalleLix.Common
               throw new FormatException(_errInvalidPortName);
             }
 
-            _portNo = (byte)nPortNo;
+            _portNo = (ushort)nPortNo;
           }
         }
         get
@@ -668,6 +673,8 @@ namespace TalleLix.Common
         }
         #endregion
 
+        // ポートが無く後でポート番号を設定する場合も、初期値のボーレートで送信タイムアウト係数を求める
+        CalcWriteTimeout();
         //ボーレートの初期値は固定値
         if (_portNo != _defNo)
         {

@@ -64,7 +64,7 @@ namespace TalleLix.Common
     /// <param name="lpNumberOfBytesRead">読み込んだバイト数</param>
     /// <param name="lpOverlapped">OVERLAPPED構造体</param>
     /// <returns>成功した場合はtrue、失敗した場合はfalse</returns>
-    [DllImport("kernel32.dll")]
+    [DllImport("kernel32.dll", SetLastError = true)]
     internal static extern bool ReadFile(IntPtr hFile, ref byte lpBuffer, int nNumberOfBytesToRead, ref int lpNumberOfBytesRead, ref OVERLAPPED lpOverlapped);
 
     /// <summary>ファイル(デバイス)へ書き込む</summary>
@@ -74,7 +74,7 @@ namespace TalleLix.Common
     /// <param name="lpNumberOfBytesWritten">書き込んだバイト数</param>
     /// <param name="lpOverlapped">OVERLAPPED構造体</param>
     /// <returns>成功した場合はtrue、失敗した場合はfalse</returns>
-    [DllImport("kernel32.dll")]
+    [DllImport("kernel32.dll", SetLastError = true)]
     internal static extern bool WriteFile(IntPtr hFile, byte[] lpBuffer, int nNumberOfBytesToWrite, ref int lpNumberOfBytesWritten, ref OVERLAPPED lpOverlapped);
 
     /// <summary>オーバーラップド I/O の結果を取得する</summary>
@@ -83,12 +83,15 @@ namespace TalleLix.Common
     /// <param name="lpNumberOfBytesTransferred">転送したバイト数</param>
     /// <param name="bWait">完了を待つかどうか</param>
     /// <returns>成功した場合はtrue、失敗した場合はfalse</returns>
-    [DllImport("kernel32.dll")]
+    [DllImport("kernel32.dll", SetLastError = true)]
     internal static extern bool GetOverlappedResult(IntPtr hFile, ref OVERLAPPED lpOverlapped, ref int lpNumberOfBytesTransferred, bool bWait);
 
     /// <summary>最後に発生したエラーコードを取得する</summary>
+    /// <remarks>SetLastError = true で呼んだ関数のエラーコードを、ランタイムが上書きする前に保存したものから返す</remarks>
     /// <returns>エラーコード</returns>
-    [DllImport("kernel32.dll")]
-    internal static extern ERROR GetLastError();
+    internal static ERROR GetLastError()
+    {
+      return (ERROR)Marshal.GetLastWin32Error();
+    }
   }
 }
