@@ -218,19 +218,19 @@ namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
 		/// <returns>複製されたオブジェクト</returns>
 		public object Clone()
 		{
-			Datas.PrintBarcode notify = new Datas.PrintBarcode();
+			Datas.PrintBarcode clone = new Datas.PrintBarcode();
 
-			notify._mode = this._mode;
-			notify._clear = this._clear;
-			notify._kind = this._kind;
-			notify._tip = this._tip;
-			notify._width = this._width;
-			notify._height = this._height;
-			notify._x = this._x;
-			notify._y = this._y;
-			notify._data = this._data;
+			clone._mode = this._mode;
+			clone._clear = this._clear;
+			clone._kind = this._kind;
+			clone._tip = this._tip;
+			clone._width = this._width;
+			clone._height = this._height;
+			clone._x = this._x;
+			clone._y = this._y;
+			clone._data = this._data;
 
-			return notify;
+			return clone;
 		}
 
 		/// <summary>
@@ -2055,8 +2055,8 @@ namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
         /// <summary>ＩＳＯ記録情報</summary>
         public Datas.ISOWrite ISOWrite
         {
-            get { return this.m_isowrite; }
-            set { this.m_isowrite = value; }
+            get { return this._isoWrite; }
+            set { this._isoWrite = value; }
         }
 
 		/// <summary>設定保存ファイルのフルパス</summary>
@@ -2129,7 +2129,7 @@ namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
 						&&
 						rt._printBarcode.Equals(this._printBarcode)
 						&&
-						rt.m_isowrite.Equals(this.m_isowrite)
+						rt._isoWrite.Equals(this._isoWrite)
 					);
 				}
 			}
@@ -2143,23 +2143,23 @@ namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
 		/// <returns>複製されたオブジェクト</returns>
 		public object Clone()
 		{
-			Datas.AppData notify = new Datas.AppData();
+			Datas.AppData clone = new Datas.AppData();
 
-			notify._left = this._left;
-			notify._top = this._top;
-			notify._commPort = (Datas.CommPort)this._commPort.Clone();
-			notify._initialize = (Datas.Initialize)this._initialize.Clone();
-			notify._read = (Datas.Read)this._read.Clone();
-			notify._write = (Datas.Write)this._write.Clone();
-			notify._registerGaiji = (Datas.RegisterGaiji)this._registerGaiji.Clone();
-			notify._registerImage = (Datas.RegisterImage)this._registerImage.Clone();
-			notify._printSetting = (Datas.PrintSetting)this._printSetting.Clone();
-			notify._printImage = (Datas.PrintImage)this._printImage.Clone();
-			notify._printString = (Datas.PrintString)this._printString.Clone();
-			notify._printBarcode = (Datas.PrintBarcode)this._printBarcode.Clone();
-			notify.m_isowrite = (Datas.ISOWrite)this.m_isowrite.Clone();
+			clone._left = this._left;
+			clone._top = this._top;
+			clone._commPort = (Datas.CommPort)this._commPort.Clone();
+			clone._initialize = (Datas.Initialize)this._initialize.Clone();
+			clone._read = (Datas.Read)this._read.Clone();
+			clone._write = (Datas.Write)this._write.Clone();
+			clone._registerGaiji = (Datas.RegisterGaiji)this._registerGaiji.Clone();
+			clone._registerImage = (Datas.RegisterImage)this._registerImage.Clone();
+			clone._printSetting = (Datas.PrintSetting)this._printSetting.Clone();
+			clone._printImage = (Datas.PrintImage)this._printImage.Clone();
+			clone._printString = (Datas.PrintString)this._printString.Clone();
+			clone._printBarcode = (Datas.PrintBarcode)this._printBarcode.Clone();
+			clone._isoWrite = (Datas.ISOWrite)this._isoWrite.Clone();
 			
-			return notify;
+			return clone;
 		}
 
 		/// <summary>
@@ -2196,7 +2196,7 @@ namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
 					this._printImage = rt._printImage;
 					this._printString = rt._printString;
 					this._printBarcode = rt._printBarcode;
-					this.m_isowrite = rt.m_isowrite;
+					this._isoWrite = rt._isoWrite;
 
 					ret = true;
 				}
@@ -2281,6 +2281,6 @@ namespace TalleLix.Demonstrate.SampleRWControlCS.Datas
 		/// <summary>バーコードの印字</summary>
 		private Datas.PrintBarcode _printBarcode = new Datas.PrintBarcode();
 		/// <summary>ＩＳＯ記録情報</summary>
-		private Datas.ISOWrite m_isowrite = new Datas.ISOWrite();
+		private Datas.ISOWrite _isoWrite = new Datas.ISOWrite();
 	}
 }
