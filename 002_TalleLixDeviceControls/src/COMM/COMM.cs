@@ -751,7 +751,7 @@ namespace TalleLix.Common
           // パリティ
           dcb.Parity = (byte)_parity;
           // バイトサイズ
-          dcb.ByteSize = (byte)(int)_byteSize;
+          dcb.ByteSize = (byte)_byteSize;
           // ストップビット
           dcb.StopBits = (byte)_stopBits;
           {
@@ -966,7 +966,7 @@ namespace TalleLix.Common
       /// </returns>
       public ushort GetCh()
       {
-        ushort bResult = (ushort)0xFFFF;
+        ushort bResult = 0xFFFF;
         if (false == IsOpen)
         {
           throw new IOException();

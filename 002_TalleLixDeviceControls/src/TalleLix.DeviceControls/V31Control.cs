@@ -211,8 +211,6 @@ namespace TalleLix.DeviceControls
         /// <exception cref="System.ArgumentOutOfRangeException">リードモード、リードチェック、リードトラックの指定が範囲外。</exception>
         public byte[] Read(byte mode, byte check, byte track)
         {
-            byte[] binRes = null;
-
             if ( !IsOpen ) {
                 throw new System.InvalidOperationException(_errDeviceIsNotOpenYet);
             }
@@ -258,9 +256,7 @@ namespace TalleLix.DeviceControls
             args[1] = check;
             args[2] = track;
 
-            binRes = SendCommand((byte)CMD.READ, args);
-
-            return binRes;
+            return SendCommand((byte)CMD.READ, args);
         }
         /// <summary>
         /// リード
@@ -498,12 +494,12 @@ namespace TalleLix.DeviceControls
             }
 
             byte[] args = new byte[12 + actual];
-            args[0] = (byte)((ushort)address / 256);
-            args[1] = (byte)((ushort)address % 256);
-            args[2] = (byte)((ushort)width / 256);
-            args[3] = (byte)((ushort)width % 256);
-            args[4] = (byte)((ushort)height / 256);
-            args[5] = (byte)((ushort)height % 256);
+            args[0] = (byte)(address / 256);
+            args[1] = (byte)(address % 256);
+            args[2] = (byte)(width / 256);
+            args[3] = (byte)(width % 256);
+            args[4] = (byte)(height / 256);
+            args[5] = (byte)(height % 256);
             args[6] = 0;
             args[7] = 0;
             args[8] = 0;
@@ -689,14 +685,14 @@ namespace TalleLix.DeviceControls
             byte[] args = new byte[12 + actual];
             args[0] = mode;
             args[1] = clear;
-            args[2] = (byte)((ushort)width / 256);
-            args[3] = (byte)((ushort)width % 256);
-            args[4] = (byte)((ushort)height / 256);
-            args[5] = (byte)((ushort)height % 256);
-            args[6] = (byte)((ushort)x / 256);
-            args[7] = (byte)((ushort)x % 256);
-            args[8] = (byte)((ushort)y / 256);
-            args[9] = (byte)((ushort)y % 256);
+            args[2] = (byte)(width / 256);
+            args[3] = (byte)(width % 256);
+            args[4] = (byte)(height / 256);
+            args[5] = (byte)(height % 256);
+            args[6] = (byte)(x / 256);
+            args[7] = (byte)(x % 256);
+            args[8] = (byte)(y / 256);
+            args[9] = (byte)(y % 256);
             args[10] = 0;
             args[11] = 0;
             for ( int i = 0; i < actual; ++i ) {
@@ -744,16 +740,16 @@ namespace TalleLix.DeviceControls
             byte[] args = new byte[12];
             args[0] = (byte)(mode + 3);
             args[1] = clear;
-            args[2] = (byte)((ushort)width / 256);
-            args[3] = (byte)((ushort)width % 256);
-            args[4] = (byte)((ushort)height / 256);
-            args[5] = (byte)((ushort)height % 256);
-            args[6] = (byte)((ushort)x / 256);
-            args[7] = (byte)((ushort)x % 256);
-            args[8] = (byte)((ushort)y / 256);
-            args[9] = (byte)((ushort)y % 256);
-            args[10] = (byte)((ushort)address / 256);
-            args[11] = (byte)((ushort)address % 256);
+            args[2] = (byte)(width / 256);
+            args[3] = (byte)(width % 256);
+            args[4] = (byte)(height / 256);
+            args[5] = (byte)(height % 256);
+            args[6] = (byte)(x / 256);
+            args[7] = (byte)(x % 256);
+            args[8] = (byte)(y / 256);
+            args[9] = (byte)(y % 256);
+            args[10] = (byte)(address / 256);
+            args[11] = (byte)(address % 256);
 
             return SendCommand((byte)CMD.PRINT_IMAGE, args);
         }
@@ -1120,8 +1116,6 @@ namespace TalleLix.DeviceControls
         /// <returns>磁気装置が返してきたレスポンスを返す。</returns>
         public byte[] WriteForISO(byte track, ushort writeDataLen1, byte[] writeData1, ushort writeDataLen2, byte[] writeData2, ushort writeDataLen3, byte[] writeData3)
         {
-            byte[] binRes = null;
-            byte[] args = null;
             ushort fixedLen = 6;
             ushort j = 0;
 
@@ -1147,7 +1141,7 @@ namespace TalleLix.DeviceControls
                 throw new System.ArgumentNullException(_errWriteDataIsNull);
             }
 
-            args = new byte[fixedLen + writeDataLen1 + writeDataLen2 + writeDataLen3];
+            byte[] args = new byte[fixedLen + writeDataLen1 + writeDataLen2 + writeDataLen3];
 
             args[j++] = (byte)ASC.FIVE;
             args[j++] = (byte)ASC.TWO;
@@ -1175,9 +1169,7 @@ namespace TalleLix.DeviceControls
 
             args[j++] = 0xFF;
 
-            binRes = SendCommand((byte)CMD.WRITE, args);
-
-            return binRes;
+            return SendCommand((byte)CMD.WRITE, args);
         }
         /// <summary>
         /// ISOライト
@@ -1194,11 +1186,8 @@ namespace TalleLix.DeviceControls
         /// <returns>磁気装置が返してきたレスポンスを返す。</returns>
         public byte[] WriteForISO(ref V31Response res, byte track, ushort writeDataLen1, byte[] writeData1, ushort writeDataLen2, byte[] writeData2, ushort writeDataLen3, byte[] writeData3)
         {
-            byte[] binRes = null;
-
-            binRes = WriteForISO(track, writeDataLen1, writeData1, writeDataLen2, writeData2, writeDataLen3, writeData3);
+            byte[] binRes = WriteForISO(track, writeDataLen1, writeData1, writeDataLen2, writeData2, writeDataLen3, writeData3);
             res = new V31Response(binRes);
-
             return binRes;
         }
 

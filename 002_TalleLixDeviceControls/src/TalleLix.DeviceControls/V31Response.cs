@@ -128,11 +128,11 @@ namespace TalleLix.DeviceControls
                 throw new FormatException(_errInvalidPacketFormat);
             }
 
-            _len = (Byte)packet[1];
-            _cmd = (Byte)packet[2];
-            _rps1 = (Byte)packet[3];
-            _rps2 = (Byte)packet[4];
-            _rps3 = (Byte)packet[5]; // BCCは飛ばす
+            _len = packet[1];
+            _cmd = packet[2];
+            _rps1 = packet[3];
+            _rps2 = packet[4];
+            _rps3 = packet[5]; // BCCは飛ばす
 
             int len = (sz - 8);
             if (len != 0)
@@ -140,7 +140,7 @@ namespace TalleLix.DeviceControls
                 _data = new Byte[len];
                 for (int i = 0; i < len; i++)
                 {
-                    _data[i] = (Byte)packet[6 + i];
+                    _data[i] = packet[6 + i];
                 }
             }
         }

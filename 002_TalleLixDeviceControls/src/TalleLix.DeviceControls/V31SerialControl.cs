@@ -257,7 +257,7 @@ namespace TalleLix.DeviceControls
         }
 
         /// <summary>
-        /// パリティチェック：VBEML対応
+        /// パリティチェック：VB.Net対応
         /// </summary>
         /// <remarks></remarks>
         public VBEPARITY VbParity
@@ -280,7 +280,7 @@ namespace TalleLix.DeviceControls
         }
 
         /// <summary>
-        /// ストップビット：VBEML対応
+        /// ストップビット：VB.Net対応
         /// </summary>
         /// <remarks></remarks>
         public VBESTOPBITS VbStopBits
